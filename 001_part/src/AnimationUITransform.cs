@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Has no members, so adding this component changes nothing.
+/// </summary>
+public class AnimationUITransform : MonoBehaviour
+{
+
+}
