@@ -1,9 +1,0 @@
-using UnityEngine;
-
-/// <summary>
-/// Has no members, so adding this component changes nothing.
-/// </summary>
-public class AnimationUITransform : MonoBehaviour
-{
-
-}

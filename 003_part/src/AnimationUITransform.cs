@@ -1,8 +1,0 @@
-using UnityEngine;
-
-/// <summary>
-/// Empty component with no behaviour.
-/// </summary>
-public class AnimationUITransform : MonoBehaviour
-{
-}

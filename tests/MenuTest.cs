@@ -1,0 +1,50 @@
+using UnityEngine;
+using Xunit;
+using static Gioco;
+
+public class MenuTest
+{
+    [Fact]
+    public void PrimoAvvioAttendeIlVideoPoiMostraIlPrimoPannello()
+    {
+        Avvia();
+        Fai("attendi 25.9");
+        Assert.Contains("pannello video", Schermo);
+        Assert.DoesNotContain("suono musicaPrincipale", Schermo);
+        Fai("attendi 0.2");
+        Assert.DoesNotContain("pannello video", Schermo);
+        Assert.DoesNotContain("pannello pannelloIniziale", Schermo);
+        Assert.Contains("suono musicaPrincipale: musicaMenu", Schermo);
+        Fai("attendi 0.5");
+        Assert.Contains("pannello pannelloIniziale", Schermo);
+    }
+
+    [Fact]
+    public void IBottoniCambianoPannelloEITitoliRestanoSoloConPTenuto()
+    {
+        InMenu();
+        Fai("clicca playBTN");
+        Assert.Contains("pannello pannelloGioca", Schermo);
+        Assert.DoesNotContain("pannello pannelloIniziale", Schermo);
+        Fai("clicca gioca_goBackBTN", "clicca impostazioniBTN");
+        Assert.Contains("pannello pannelloImpostazioni", Schermo);
+        Assert.DoesNotContain("pannello pannelloGioca", Schermo);
+        Fai("clicca impostazioni_goBackBTN");
+        Assert.Contains("pannello pannelloIniziale", Schermo);
+        Assert.DoesNotContain("pannello pannelloImpostazioni", Schermo);
+        Fai("tieni P", "attendi 0.1");
+        Assert.Contains("pannello titolidicoda", Schermo);
+        Fai("lascia P", "attendi 0.1");
+        Assert.DoesNotContain("pannello titolidicoda", Schermo);
+    }
+
+    [Fact]
+    public void ITreSliderImpostanoEffettiMusicaEVolumeGenerale()
+    {
+        InMenu();
+        Fai("clicca impostazioniBTN", "slider sliderSfx 0.3", "slider sliderMusicaPrincipale 0.5", "slider sliderVolumeGenerale 0.2");
+        Assert.Equal(0.3f, Trova<AudioSource>("Button").volume);
+        Assert.Equal(0.5f, Trova<AudioSource>("musicaPrincipale").volume);
+        Assert.Equal(0.2f, AudioListener.volume);
+    }
+}
