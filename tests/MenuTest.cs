@@ -48,3 +48,21 @@ public class MenuTest
         Assert.Equal(0.2f, AudioListener.volume);
     }
 }
+
+public class SuoniBottoniTest
+{
+    [Fact]
+    public void PassareSuonaHoverECliccareSuonaClickNelMenuENellaPausa()
+    {
+        InMenu();
+        var bottoni = Trova<AudioSource>("Button");
+        Fai("passa playBTN");
+        Assert.Equal("ButtonInhOVE", bottoni.ultimoColpo.name);
+        Fai("clicca playBTN");
+        Assert.Equal("ButtoncLICK", bottoni.ultimoColpo.name);
+        Fai("clicca giocaMainBTN", "attendi 1", "premi Escape", "attendi 0.1", "passa goBack");
+        Assert.Equal("ButtonInhOVE", bottoni.ultimoColpo.name);
+        Fai("clicca goBack");
+        Assert.Equal("ButtoncLICK", bottoni.ultimoColpo.name);
+    }
+}

@@ -112,9 +112,9 @@ public class MenuPrincipale : MonoBehaviour {
         SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex + 1);
     }
     public void SuonahOVER() {
-        GestoreAudio.instance.SuonaBOTTONE(true);
+        GestoreAudio.instance.SuonaBOTTONE(false);
     }
     public void SuonacLICK() {
-        GestoreAudio.instance.SuonaBOTTONE(false);
+        GestoreAudio.instance.SuonaBOTTONE(true);
     }
 }
