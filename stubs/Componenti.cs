@@ -98,7 +98,7 @@ namespace UnityEngine
     public class Animator : Behaviour
     {
         /// <summary>Stand-in: the triggers set so far, in order.</summary>
-        public readonly List<string> triggerImpostati = new List<string>();
+        public List<string> triggerImpostati = new List<string>();
         public void SetTrigger(string nome) { triggerImpostati.Add(nome); }
     }
 

@@ -32,4 +32,15 @@ static class Gioco
     public static GameObject Oggetto(string nome) => Motore.Oggetti.First(o => o.name == nome);
 
     public static T Trova<T>(string nome) => Oggetto(nome).GetComponent<T>();
+
+    /// <summary>The newest room.</summary>
+    public static Stanza Ultima { get { var area = Oggetto("AreaGenerazione").transform; return area.GetChild(area.childCount - 1).GetComponent<Stanza>(); } }
+
+    /// <summary>Enters the trigger or the key that the screen asks for; true for the key.</summary>
+    public static bool Avanti()
+    {
+        bool chiave = Trova<TMPro.TMP_Text>("TESTP_EVENTO").text == "Prendi la chiave";
+        Assert.Equal("", Fai(chiave ? "entra TriggerChiave(Clone)" : "entra triggerCompletmamento(Clone)", "attendi 0.1"));
+        return chiave;
+    }
 }

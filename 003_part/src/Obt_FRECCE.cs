@@ -1,11 +1,12 @@
 using UnityEngine;
 
 /// <summary>
-/// Arrow obstacle; its override leaves the position unchanged.
+/// Arrow obstacle, placed at the given point.
 /// </summary>
 public class Obt_FRECCE : Ostacolo
 {
     public override void Posiziona(Vector3 posizionedata)
     {
+        transform.position = posizionedata;
     }
 }

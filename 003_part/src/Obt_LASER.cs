@@ -21,6 +21,7 @@ public class Obt_LASER : Ostacolo
 
     public override void Danneggiare()
     {
+        base.Danneggiare();
     }
 
     public override void inizializza()
@@ -34,6 +35,7 @@ public class Obt_LASER : Ostacolo
         // object is destroyed.
         while (true)
         {
+            if (!GestorePartita.pausa && !TimeFreeze) { muoviLaser(); }
             yield return null;
         }
     }

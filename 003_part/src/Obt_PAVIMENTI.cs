@@ -7,6 +7,7 @@ public class Obt_PAVIMENTI : Ostacolo
 {
     public override void Danneggiare() 
     {
+        base.Danneggiare();
     }
     
     public override void Posiziona(Vector3 posizionedata)

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Base obstacle whose virtual methods do nothing until a subclass overrides them.
+/// Base obstacle: each kind places and starts itself; touching it costs the player its damage.
 /// </summary>
 public class Ostacolo : MonoBehaviour
 {
@@ -22,6 +22,16 @@ public class Ostacolo : MonoBehaviour
     }
     public virtual void Danneggiare()
     {
+        giocatore.Danneggiare(danno);
+    }
+
+    private void OnTriggerEnter(Collider other)
+    {
+        if(other.tag == "Player")
+        {
+            giocatore = other.GetComponent<Giocatore>();
+            Danneggiare();
+        }
     }
     
 }

@@ -12,15 +12,21 @@ public class Stanza : MonoBehaviour
     [SerializeField] public Transform puntoGenerazioneTrigger;
     [Space]
     [SerializeField] public Animator animator;
+    [Space]
+    [SerializeField] public Ostacolo[] ostacoli;
+    [SerializeField] public Transform[] puntiOstacoli;
+    private int difficolta;
 
 
 
 
     /// <summary>
-    /// Reparents the trigger and copies the marker's world position, rotation and local scale.
+    /// Places a copy of the trigger in the room with the marker's world position, rotation and
+    /// local scale.
     /// </summary>
     public void AggiungiTriggerPerStanzaSuccessiva(GameObject trigger)
     {
+        trigger = Instantiate(trigger);
         trigger.transform.SetParent(this.transform);
         trigger.transform.position = puntoGenerazioneTrigger.position;
         trigger.transform.rotation = puntoGenerazioneTrigger.rotation;
@@ -32,6 +38,7 @@ public class Stanza : MonoBehaviour
     /// </summary>
     public void AggiungiChiave(GameObject Chiave)
     {
+        Chiave = Instantiate(Chiave);
         Chiave.transform.SetParent(this.transform);
         Chiave.transform.position = puntoGenerazioneTrigger.position;
         Chiave.transform.rotation = puntoGenerazioneTrigger.rotation;
@@ -43,13 +50,15 @@ public class Stanza : MonoBehaviour
     }
     public void AnimazioneGenerazioneSuccessiva()
     {
+        animator.SetTrigger("GenerazioneSuccessiva");
        
     }
     /// <summary>
-    /// The difficulty value is accepted but not passed on.
+    /// Keeps the difficulty, which sets how many obstacles CreaOstacoli places.
     /// </summary>
     public void Inizializza(int difficolta)
     {
+        this.difficolta = difficolta;
         CreaPezziParkour();
         CreaOstacoli(); 
     }
@@ -59,6 +68,12 @@ public class Stanza : MonoBehaviour
     }
     public void CreaOstacoli()
     {
+        for (int i = 0; i < difficolta + 1 && i < puntiOstacoli.Length; i++)
+        {
+            Ostacolo ostacolo = Instantiate(ostacoli[Random.Range(0, ostacoli.Length)], transform);
+            ostacolo.Posiziona(puntiOstacoli[i].position);
+            ostacolo.inizializza();
+        }
     }
 
 
