@@ -66,3 +66,46 @@ public class SuoniBottoniTest
         Assert.Equal("ButtoncLICK", bottoni.ultimoColpo.name);
     }
 }
+
+public class UscitaDalMenuTest
+{
+    [Fact]
+    public void GiocaLampeggiaPoiCaricaLaPartitaTutorialLaScenaDueEsciChiude()
+    {
+        InMenu();
+        Fai("clicca playBTN", "clicca giocaMainBTN", "attendi 0.7");
+        Assert.DoesNotContain("immagine SFONDo", Schermo);
+        Assert.StartsWith("scena 0", Schermo);
+        Fai("attendi 0.2");
+        Assert.StartsWith("scena 1", Schermo);
+
+        InMenu();
+        Fai("clicca playBTN", "clicca giocaTutorialBTN", "attendi 0.1");
+        Assert.StartsWith("scena 2", Schermo);
+        Assert.DoesNotContain("pannello", Schermo);
+
+        InMenu();
+        Fai("clicca exitBTN");
+        Assert.True(Application.chiusa);
+    }
+}
+
+public class GestoreAudioTest
+{
+    [Fact]
+    public void RestaTraLeScenePoiLaCopiaDelMenuRiavviaLaMusicaESiToglie()
+    {
+        InPartita();
+        var audio = GestoreAudio.instance;
+        Assert.Same(audio, Oggetto("GestoreAudio").GetComponent<GestoreAudio>());
+        Fai("premi Escape", "clicca goBack", "attendi 0.04");
+        Assert.Equal(2, System.Linq.Enumerable.Count(Motore.Oggetti, o => o.name == "GestoreAudio"));
+        Fai("attendi 0.04");
+        Assert.Same(audio, Oggetto("GestoreAudio").GetComponent<GestoreAudio>());
+        Assert.Single(Motore.Oggetti, o => o.name == "GestoreAudio");
+        Assert.Contains("suono musicaPrincipale: musicaMenu", Schermo);
+        Assert.True(Trova<AudioSource>("musicaPrincipale").time < 0.2f);
+        Fai("attendi 0.5");
+        Assert.Contains("pannello pannelloIniziale", Schermo);
+    }
+}
