@@ -66,6 +66,8 @@ namespace UnityEngine
             nuovo?.figli.Add(this);
         }
 
+        internal override Object Copia() { var t = (Transform)base.Copia(); t.genitore = null; t.figli = new List<Transform>(); return t; }
+
         internal bool SottoDi(Transform t) => this == t || (genitore != null && genitore.SottoDi(t));
     }
 
@@ -100,6 +102,7 @@ namespace UnityEngine
         /// <summary>Stand-in: the triggers set so far, in order.</summary>
         public List<string> triggerImpostati = new List<string>();
         public void SetTrigger(string nome) { triggerImpostati.Add(nome); }
+        internal override Object Copia() { var a = (Animator)base.Copia(); a.triggerImpostati = new List<string>(); return a; }
     }
 
     public class ScriptableObject : Object { }
