@@ -128,7 +128,7 @@ namespace UnityEngine
         public void Stop() { inizio = float.NaN; }
         public void PlayOneShot(AudioClip c) { ultimoColpo = c; fineColpo = Time.time + c.length; }
         public bool isPlaying => (clip != null && Time.time - inizio < clip.length) || Time.time < fineColpo;
-        public float time => float.IsNaN(inizio) ? 0 : Time.time - inizio;
+        public float time => clip != null && Time.time - inizio < clip.length ? Time.time - inizio : 0;
     }
 
     public class AudioLowPassFilter : Behaviour { public float cutoffFrequency = 22000; }

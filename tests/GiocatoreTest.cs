@@ -26,7 +26,10 @@ public class GiocatoreTest
         Assert.Equal(Movimento_Player.stato_movimento.scivolata, M._stato);
         Assert.Equal(15 * (0.41f - 0.07f), M.PERFOV, 1);
         Assert.False(M._puoi_ruotare_camera);
-        Fai("lascia LeftShift", "attendi 0.1");
+        Fai("lascia W", "attendi 0.1");
+        Assert.Equal(Movimento_Player.stato_movimento.camminando, M._stato);
+        Assert.True(M._puoi_ruotare_camera);
+        Fai("tieni W", "lascia LeftShift", "attendi 0.1");
         Assert.Equal(Movimento_Player.stato_movimento.accovacciamento, M._stato);
         Assert.Equal(0.5f, M.transform.localScale.y);
         Assert.True(M.PERFOV < 3);

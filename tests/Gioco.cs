@@ -23,7 +23,7 @@ static class Gioco
 
     public static void InMenu() { Avvia(); Fai("attendi 27"); }
 
-    public static void InPartita() { InMenu(); Fai("clicca playBTN", "clicca giocaMainBTN", "attendi 1"); }
+    public static void InPartita() { InMenu(); Fai("clicca playBTN", "clicca giocaMainBTN", "attendi 2"); }
 
     public static string Fai(params string[] comandi) => string.Concat(comandi.Select(Programma.Esegui));
 

@@ -60,7 +60,7 @@ public class SuoniBottoniTest
         Assert.Equal("ButtonInhOVE", bottoni.ultimoColpo.name);
         Fai("clicca playBTN");
         Assert.Equal("ButtoncLICK", bottoni.ultimoColpo.name);
-        Fai("clicca giocaMainBTN", "attendi 1", "premi Escape", "attendi 0.1", "passa goBack");
+        Fai("clicca giocaMainBTN", "attendi 2", "premi Escape", "attendi 0.1", "passa goBack");
         Assert.Equal("ButtonInhOVE", bottoni.ultimoColpo.name);
         Fai("clicca goBack");
         Assert.Equal("ButtoncLICK", bottoni.ultimoColpo.name);
@@ -73,8 +73,11 @@ public class UscitaDalMenuTest
     public void GiocaLampeggiaPoiCaricaLaPartitaTutorialLaScenaDueEsciChiude()
     {
         InMenu();
-        Fai("clicca playBTN", "clicca giocaMainBTN", "attendi 0.7");
+        Fai("clicca playBTN", "clicca giocaMainBTN", "attendi 0.1");
         Assert.DoesNotContain("immagine SFONDo", Schermo);
+        Fai("attendi 0.2");
+        Assert.Contains("immagine SFONDo", Schermo);
+        Fai("attendi 1.2");
         Assert.StartsWith("scena 0", Schermo);
         Fai("attendi 0.2");
         Assert.StartsWith("scena 1", Schermo);

@@ -28,7 +28,7 @@ public class MorteTest
         Fai("attendi 1");
         Assert.InRange(Mostrato(), 1, punti - 1);
         Fai("attendi 2");
-        Assert.InRange(Mostrato(), punti * 0.98, punti);
+        Assert.Equal(punti, Mostrato());
         Fai("clicca BOTTONE", "attendi 0.1");
         Assert.StartsWith("scena 0", Schermo);
     }
@@ -49,6 +49,12 @@ public class MorteTest
         Assert.DoesNotContain("immagine cuore", Schermo);
         Assert.Equal(new[] { "gameover" }, Finale);
         Assert.False(Giocatore.istance.GetComponent<CharacterController>().enabled);
+
+        InPartita();
+        Ostacolo.danno = 150;
+        Fai("entra " + Ostacolo.name, "attendi 0.1");
+        Assert.DoesNotContain("immagine cuore", Schermo);
+        Assert.Equal(new[] { "gameover" }, Finale);
     }
 }
 

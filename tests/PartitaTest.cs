@@ -10,7 +10,7 @@ public class PartitaTest
     {
         InPartita();
         Avanti();
-        Fai("premi Escape", "clicca goBack", "attendi 1", "clicca playBTN", "clicca giocaMainBTN", "attendi 1");
+        Fai("premi Escape", "clicca goBack", "attendi 1", "clicca playBTN", "clicca giocaMainBTN", "attendi 2");
         var schermo = Schermo;
         Assert.Contains("testo TESTO_PUNTEGGIO: Punti:100\n", schermo);
         Assert.Contains("pannello CARICA1", schermo);

@@ -34,19 +34,17 @@ public class GestoreAudio : MonoBehaviour
         else { Button.PlayOneShot(ButtonInhOVE); }
     }
     /// <summary>
-    /// The first instance waits 26 real seconds before starting menu music, persisting and
-    /// registering itself; during that wait instance stays null.
+    /// The first instance persists and registers itself at once, then waits 26 real seconds
+    /// before starting menu music.
     /// </summary>
     private IEnumerator Start()
     {
-        // Another copy arriving during the first one's wait also sees null and takes the same
-        // path.
         if (instance == null)
         {
-            yield return new WaitForSecondsRealtime(26f);
-            SuonaMusicaMenu();
             DontDestroyOnLoad(this.gameObject);
             instance = this;
+            yield return new WaitForSecondsRealtime(26f);
+            SuonaMusicaMenu();
         }
         else
         {

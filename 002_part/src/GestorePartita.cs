@@ -89,8 +89,6 @@ public class GestorePartita : MonoBehaviour
         CARICA[1].SetActive(true);
         yield return new WaitForEndOfFrame();
  
-        // Relies on GestoreAudio.instance already existing; it stays null during that manager's
-        // first 26-second wait.
         GestoreAudio.instance.SuonaMusicaInGame();
         ProcessoGenerazione();
     }

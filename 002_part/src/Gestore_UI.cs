@@ -127,10 +127,10 @@ public class Gestore_UI : MonoBehaviour
         while (Gambling.isPlaying)
         {
             yield return new WaitForEndOfFrame();
-            // Progress is clip time over clip length, so the shown score reaches the full value
-            // when the clip finishes; the last shown value may fall just short of it.
+            // Progress is clip time over clip length; the full value is shown once the clip ends.
             testo_punteggio.text = "Punteggio:" + ((int)Mathf.Lerp(0, punteggio, Gambling.time / Gambling.clip.length)).ToString();
         }
+        testo_punteggio.text = "Punteggio:" + punteggio.ToString();
 
         yield return null;
     }

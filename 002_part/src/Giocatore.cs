@@ -123,13 +123,12 @@ public class Giocatore : MonoBehaviour
         if(VitaPrima == _vita) { return false; }
         else
         {
-            // Below 100 costs one UI heart regardless of amount; exactly 100 kills; above 100 only
-            // plays the sound.
+            // Below 100 costs one UI heart regardless of amount; 100 or more kills.
             if (danno < 100)
             {
                 Gestore_UI.istanza.Danneggia();
             }
-            else if (danno == 100) 
+            else
             {
                 Gestore_UI.istanza.Muori();
                 Muori();

@@ -101,11 +101,12 @@ public class MenuPrincipale : MonoBehaviour {
         StartCoroutine(nameof(animazione));
     }
     IEnumerator animazione() {
-        // Four blinks of 0.2 s each, about 0.8 s in all, before the next scene loads.
+        // Four blinks, 0.2 s off and 0.2 s on, about 1.6 s in all, before the next scene loads.
         for (float i = 0; i < 4; i++) {
             SFONDo.enabled = false;
             yield return new WaitForSecondsRealtime(0.2f);
             SFONDo.enabled = true;
+            yield return new WaitForSecondsRealtime(0.2f);
         }
         SFONDo.enabled = false;
         // Loads the build index right after the active scene.

@@ -149,6 +149,8 @@ public class Movimento_Player : MonoBehaviour {
                     _stato = stato_movimento.camminando;
                     _velocita = _velocita_camminata;
                 }
+            } else {
+                _stato = stato_movimento.camminando;
             }
         } else {
             _stato = stato_movimento.inAria;

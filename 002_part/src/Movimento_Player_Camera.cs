@@ -24,7 +24,7 @@ public class Movimento_Player_Camera : MonoBehaviour {
     [SerializeField] float swayAmount = 0.02f;
     [SerializeField] float smoothFactor = 5f;
     [SerializeField] float resetSpeed = 2f;
-    [SerializeField] Quaternion originalRotation = new Quaternion(0, 0, 0, 0);
+    [SerializeField] Quaternion originalRotation = Quaternion.identity;
     [SerializeField] Transform _transform_sway;
 
     void Start() {
