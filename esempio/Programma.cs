@@ -65,7 +65,7 @@ namespace Esempio
                 else if (o.GetComponent<Slider>() is Slider sl) { s.Append($"slider {o.name}: {sl.value}\n"); }
                 else if (o.GetComponent<Image>() is Image im) { if (im.enabled) { s.Append($"immagine {o.name}\n"); } }
                 else if (o.transform is RectTransform) { s.Append($"pannello {o.name}\n"); }
-                if (audio != null && audio.isPlaying) { s.Append($"suono {o.name}: {(audio.time < audio.clip?.length ? audio.clip.name : audio.ultimoColpo.name)}\n"); }
+                if (audio != null && audio.isPlaying) { s.Append($"suono {o.name}: {(audio.clipInCorso ? audio.clip.name : audio.ultimoColpo.name)}\n"); }
                 if (animatore != null && animatore.triggerImpostati.Count > 0) { s.Append($"animatore {o.name}: {string.Join(' ', animatore.triggerImpostati)}\n"); }
                 if (o.GetComponent<Movimento_Player>() is Movimento_Player m) { s.Append($"giocatore: {o.transform.position} {m._stato}\n"); }
             }

@@ -127,8 +127,10 @@ namespace UnityEngine
         public void Play() { inizio = Time.time; }
         public void Stop() { inizio = float.NaN; }
         public void PlayOneShot(AudioClip c) { ultimoColpo = c; fineColpo = Time.time + c.length; }
-        public bool isPlaying => (clip != null && Time.time - inizio < clip.length) || Time.time < fineColpo;
-        public float time => clip != null && Time.time - inizio < clip.length ? Time.time - inizio : 0;
+        /// <summary>Stand-in: the clip itself, not a one-shot, is playing.</summary>
+        public bool clipInCorso => clip != null && Time.time - inizio < clip.length;
+        public bool isPlaying => clipInCorso || Time.time < fineColpo;
+        public float time => clipInCorso ? Time.time - inizio : 0;
     }
 
     public class AudioLowPassFilter : Behaviour { public float cutoffFrequency = 22000; }
