@@ -69,8 +69,8 @@ public class AnimationUITransform : MonoBehaviour
         {
             // randomizzatore offsets the phase so several swaying elements do not move in step;
             // rangeBolle is the peak angle in degrees.
-            float TheBallDoneItsMovementAnimation = Mathf.Sin((Time.time + randomizzatore) * speedBolle) * rangeBolle;
-            rectTransform.rotation = Quaternion.Euler(0, 0, TheBallDoneItsMovementAnimation);
+            float angoloBolle = Mathf.Sin((Time.time + randomizzatore) * speedBolle) * rangeBolle;
+            rectTransform.rotation = Quaternion.Euler(0, 0, angoloBolle);
 
         }
     }

@@ -28,9 +28,9 @@ public class GestoreAudio : MonoBehaviour
     [SerializeField] private AudioClip ButtonInhOVE;
     [SerializeField] private AudioClip ButtoncLICK;
 
-    public void SuonaBOTTONE(bool x)
+    public void SuonaBOTTONE(bool click)
     {
-        if (x) { Button.PlayOneShot(ButtoncLICK); }
+        if (click) { Button.PlayOneShot(ButtoncLICK); }
         else { Button.PlayOneShot(ButtonInhOVE); }
     }
     /// <summary>

@@ -58,7 +58,7 @@ public class MenuPrincipale : MonoBehaviour {
         giocaMainBTN.onClick.AddListener(() => pannelloIniziale.SetActive(false));
         giocaMainBTN.onClick.AddListener(() => pannelloGioca.SetActive(false));
         giocaMainBTN.onClick.AddListener(() => pannelloImpostazioni.SetActive(false));
-        giocaMainBTN.onClick.AddListener(FUNZIONE);
+        giocaMainBTN.onClick.AddListener(AvviaPartita);
         giocaTutorialBTN.onClick.AddListener(() => pannelloIniziale.SetActive(false));
         giocaTutorialBTN.onClick.AddListener(() => pannelloGioca.SetActive(false));
         giocaTutorialBTN.onClick.AddListener(() => pannelloImpostazioni.SetActive(false));
@@ -97,7 +97,7 @@ public class MenuPrincipale : MonoBehaviour {
     public void ImpostareAudioGenerale(float x) {
         GestoreAudio.instance.impostaVolumeGenerale(x);
     }
-    void FUNZIONE() {
+    void AvviaPartita() {
         StartCoroutine(nameof(animazione));
     }
     IEnumerator animazione() {

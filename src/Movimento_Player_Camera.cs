@@ -15,7 +15,7 @@ public class Movimento_Player_Camera : MonoBehaviour {
     [SerializeField] float _crescita_oscillazzione;
     [SerializeField] float _crescita_animazione_Oscillazzione;
     float _oscillazzione_valore_per_curva = 0;
-    float k = 1;
+    float _intensita_oscillazzione = 1;
     [Header("Effetto corsa")]
     [SerializeField] float _fov_base;
     [SerializeField] Camera _camera;
@@ -50,29 +50,29 @@ public class Movimento_Player_Camera : MonoBehaviour {
             }
         }
         if (!_classe_movimento_player._inMovimento) {
-            // k fades the bob in or out over time instead of switching it instantly.
-            if (k >= 0 && k <= 1) {
-                k -= _crescita_animazione_Oscillazzione * Time.deltaTime;
-                if (k <= 0) {
-                    k = 0;
+            // _intensita_oscillazzione fades the bob in or out over time instead of switching it instantly.
+            if (_intensita_oscillazzione >= 0 && _intensita_oscillazzione <= 1) {
+                _intensita_oscillazzione -= _crescita_animazione_Oscillazzione * Time.deltaTime;
+                if (_intensita_oscillazzione <= 0) {
+                    _intensita_oscillazzione = 0;
                 }
             }
         } else if (_classe_movimento_player._inMovimento) {
-            if (k >= 0 && k <= 1) {
-                k += _crescita_animazione_Oscillazzione * Time.deltaTime;
-                if (k > 1) {
-                    k = 1;
+            if (_intensita_oscillazzione >= 0 && _intensita_oscillazzione <= 1) {
+                _intensita_oscillazzione += _crescita_animazione_Oscillazzione * Time.deltaTime;
+                if (_intensita_oscillazzione > 1) {
+                    _intensita_oscillazzione = 1;
                 }
             }
         }
-        if (k == 0) {
+        if (_intensita_oscillazzione == 0) {
             // Once fully faded, the curve restarts from its beginning on the next movement.
             _oscillazzione_valore_per_curva = 0;
         }
         float y = _curve_oscillazzione_y.Evaluate(_oscillazzione_valore_per_curva);
         float x = _curve_oscillazzione_x.Evaluate(_oscillazzione_valore_per_curva);
-        y = Mathf.Lerp(y, 0, 1 - k);
-        x = Mathf.Lerp(x, 0, 1 - k);
+        y = Mathf.Lerp(y, 0, 1 - _intensita_oscillazzione);
+        x = Mathf.Lerp(x, 0, 1 - _intensita_oscillazzione);
         _transform_oscillazzione.localPosition = transform.localPosition + new Vector3(x, y, 0);
         // A step plays near the low point of the bob, but not in the air.
         if (y < -0.08f &&

@@ -174,8 +174,8 @@ namespace UnityEngine
         static readonly HashSet<KeyCode> tenuti = new HashSet<KeyCode>(), primi = new HashSet<KeyCode>(), premuti = new HashSet<KeyCode>(), prima = new HashSet<KeyCode>();
         static float mouseX, mouseY;
 
-        public static bool GetKey(KeyCode k) => tenuti.Contains(k);
-        public static bool GetKeyDown(KeyCode k) => primi.Contains(k);
+        public static bool GetKey(KeyCode tasto) => tenuti.Contains(tasto);
+        public static bool GetKeyDown(KeyCode tasto) => primi.Contains(tasto);
         public static float GetAxis(string asse) => asse switch
         {
             "Horizontal" => (GetKey(KeyCode.D) ? 1 : 0) - (GetKey(KeyCode.A) ? 1 : 0),
@@ -186,22 +186,22 @@ namespace UnityEngine
         };
 
         /// <summary>Stand-in: the key is held from the next frame until Lascia.</summary>
-        public static void Tieni(KeyCode k) { tenuti.Add(k); }
-        public static void Lascia(KeyCode k) { tenuti.Remove(k); }
+        public static void Tieni(KeyCode tasto) { tenuti.Add(tasto); }
+        public static void Lascia(KeyCode tasto) { tenuti.Remove(tasto); }
         /// <summary>Stand-in: the key is down for the next frame only.</summary>
-        public static void Premi(KeyCode k) { tenuti.Add(k); premuti.Add(k); }
+        public static void Premi(KeyCode tasto) { tenuti.Add(tasto); premuti.Add(tasto); }
         /// <summary>Stand-in: the mouse moves by this much in the next frame.</summary>
         public static void MuoviMouse(float x, float y) { mouseX = x; mouseY = y; }
 
         internal static void InizioFotogramma()
         {
             primi.Clear();
-            foreach (var k in tenuti) { if (!prima.Contains(k)) { primi.Add(k); } }
+            foreach (var tasto in tenuti) { if (!prima.Contains(tasto)) { primi.Add(tasto); } }
         }
 
         internal static void FineFotogramma()
         {
-            foreach (var k in premuti) { tenuti.Remove(k); }
+            foreach (var tasto in premuti) { tenuti.Remove(tasto); }
             premuti.Clear();
             prima.Clear(); prima.UnionWith(tenuti);
             mouseX = mouseY = 0;
