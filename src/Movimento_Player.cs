@@ -287,7 +287,7 @@ public class Movimento_Player : MonoBehaviour {
     IEnumerator TrackPlayerPath() {
         while (true) {
             // Points are stored 1 unit above the player's position.
-            pathPoints.Add(transform.position + new Vector3(0, 1, 0));
+            pathPoints.Add(transform.position + Vector3.up);
             if (!isMoving) {
                 // Only one replay coroutine runs at a time; new points are queued while it works.
                 StartCoroutine(MoveObjectAlongPath());

@@ -103,7 +103,7 @@ public class Movimento_Player_Camera : MonoBehaviour {
         if (_classe_movimento_player._puoi_ruotare_camera) {
             tiltRotation = Quaternion.Euler(0, 0, mouseX * swayAmount);
         } else {
-            tiltRotation = Quaternion.Euler(0, 0, 0);
+            tiltRotation = Quaternion.identity;
         }
         _transform_sway.localRotation = Quaternion.Slerp(_transform_sway.localRotation
             , tiltRotation, Time.deltaTime * smoothFactor);
